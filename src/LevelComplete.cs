@@ -2,6 +2,5 @@ using UnityEngine;
 
 public class LevelComplete : MonoBehaviour {
 
-    // The cash the last level paid.
-    public static int b;
+	public static int b;
 }

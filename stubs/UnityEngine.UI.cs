@@ -1,7 +1,7 @@
-// Stand-in for Unity's UI: the Text the car shop writes to.
+// Stand-in for Unity's UI Text.
 namespace UnityEngine.UI;
 
 public class Text : Component
 {
-    public string text;
+	public string text;
 }
