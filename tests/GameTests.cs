@@ -48,19 +48,20 @@ public class GameTests
 	[Fact]
 	public void PurchaseUnlocksWithEnoughCashElseShowsTheErrorForTwoSeconds()
 	{
-		LevelComplete.b = 2000;
-		Assert.Contains("CASH : 500 |  | lock False", Do("load cars", "click Next", "click Purchase"));
-		Assert.Equal(500, PlayerPrefs.GetFloat("Total"));
-		Assert.Contains("lock True | buy True | error True", Do("click Next", "click Purchase", "frames 110"));
+		LevelComplete.b = 5000;
+		Assert.Contains("CASH : 3500 |  | lock False", Do("load cars", "click Next", "click Purchase"));
+		Assert.Contains("CASH : 3500 |", Do("load cars"));
+		Assert.Contains("lock True | buy True | error True", Do("click Previous", "click Purchase", "frames 110"));
 		Assert.Contains("error False", Do("frames 10"));
 	}
 
 	[Fact]
 	public void HoldingRLocksCarsOneToThreeAndClearsTheCash()
 	{
+		LevelComplete.b = 5000;
 		Assert.Contains("|  | lock False", Do("load cars", "hold R"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Car3", -1));
-		Assert.Equal(0, PlayerPrefs.GetFloat("Total", -1));
+		Assert.Contains("CASH : 0 |", Do("load cars"));
 	}
 
 	[Fact]
