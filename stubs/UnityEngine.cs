@@ -110,7 +110,6 @@ public static class Debug
 	public static void Log(object message) => Console.WriteLine(message);
 }
 
-// A key saved as the other type reads as the default.
 public static class PlayerPrefs
 {
 	static Dictionary<string, object> saved = [];
