@@ -11,7 +11,7 @@ public static class Program
 
 	public static void Main(string[] args)
 	{
-		if (args.Length > 1) LevelComplete.b = int.Parse(args[1]);
+		if (args.Length > 1) LevelComplete.cash = int.Parse(args[1]);
 		for (var line = "load " + args[0]; line != null; line = Console.ReadLine())
 		{
 			Act(line);

@@ -32,7 +32,7 @@ using UnityEngine.UI;
         // Unlock flags are keyed "Car" plus the index, so car 0 is always owned and never shows a
         // price.
         PlayerPrefs.SetInt("Car0",1);
-        totalMoney = PlayerPrefs.GetFloat("Total", LevelComplete.b);
+        totalMoney = PlayerPrefs.GetFloat("Total", LevelComplete.cash);
         locked.SetActive(false);
          
         

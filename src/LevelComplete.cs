@@ -2,5 +2,5 @@ using UnityEngine;
 
 public class LevelComplete : MonoBehaviour {
 
-	public static int b;
+	public static int cash;
 }

@@ -24,7 +24,7 @@ public class GameTests
 	public void ShopOpensOwningCarZeroWithThePaidCashAndAsksForTheAdAt0_3s()
 	{
 		int ads = ads_code.instance.requests;
-		LevelComplete.b = 5000;
+		LevelComplete.cash = 5000;
 		Assert.StartsWith("car 0 | CASH : 5000 |  | lock False", Do("load cars", "frames 16"));
 		Assert.EndsWith($"ads {ads}", Program.Show());
 		Assert.EndsWith($"ads {ads + 1}", Do("frames 2"));
@@ -48,7 +48,7 @@ public class GameTests
 	[Fact]
 	public void PurchaseUnlocksWithEnoughCashElseShowsTheErrorForTwoSeconds()
 	{
-		LevelComplete.b = 5000;
+		LevelComplete.cash = 5000;
 		Assert.Contains("CASH : 3500 |  | lock False", Do("load cars", "click Next", "click Purchase"));
 		Assert.Contains("CASH : 3500 |", Do("load cars"));
 		Assert.Contains("lock True | buy True | error True", Do("click Previous", "click Purchase", "frames 110"));
@@ -58,7 +58,7 @@ public class GameTests
 	[Fact]
 	public void HoldingRLocksCarsOneToThreeAndClearsTheCash()
 	{
-		LevelComplete.b = 5000;
+		LevelComplete.cash = 5000;
 		Assert.Contains("|  | lock False", Do("load cars", "hold R"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Car3", -1));
 		Assert.Contains("CASH : 0 |", Do("load cars"));
